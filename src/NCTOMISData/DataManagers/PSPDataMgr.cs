@@ -1,0 +1,6 @@
+namespace NCTOMISData.DataManagers
+{
+    public class PSPDataMgr
+    {
+    }
+}

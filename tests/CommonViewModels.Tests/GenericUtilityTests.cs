@@ -1,0 +1,56 @@
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using DalsaVan.Models;
+using Xunit;
+
+namespace CommonViewModels.Tests
+{
+    public class GenericUtilityTests
+    {
+        // TIME in the pattern stands for the clock read just before or just after the call.
+        private static void AssertId(Func<string> generate, string pattern, string timeFormat)
+        {
+            DateTime before = DateTime.Now;
+            string id = generate();
+            DateTime after = DateTime.Now;
+            Assert.True(Regex.IsMatch(id, pattern.Replace("TIME", before.ToString(timeFormat)))
+                || Regex.IsMatch(id, pattern.Replace("TIME", after.ToString(timeFormat))), id);
+        }
+
+        [Fact]
+        public void CcmsNumbersAreTypeTenDigitsAndTime()
+        {
+            AssertId(GenericUtility.GenerateCcmsComplaintId, @"^CM\d{10}TIME$", "yyMMddhhmmss");
+            AssertId(GenericUtility.GenerateCcmsEnquiryId, @"^EQ\d{10}TIME$", "yyMMddhhmmss");
+        }
+
+        [Fact]
+        public void ItsrIdIsScheduleKeyDateAndFiveDigits()
+        {
+            AssertId(new GenericUtility().GenerateItsrId, @"^SCHD2TIME\d{5}$", "yyMMdd");
+        }
+
+        [Fact]
+        public void AdahiBatchAndInvoiceNumbers()
+        {
+            AssertId(GenericUtility.GenerateAdahiBatch, @"^AD2TIME\d{5}$", "yyMMddhhmmss");
+            string hijriYear = (new HijriCalendar().GetYear(DateTime.Now) % 100).ToString("00");
+            Assert.Matches(@"^" + hijriYear + @"07P9\d{7}$", GenericUtility.GenerateAdahiInvoiceNumber("P9"));
+        }
+
+        [Fact]
+        public void SidIsDepartmentAndNineDigits()
+        {
+            Assert.Matches(@"^SD42\d{9}$", GenericUtility.GenerateSidv2("42"));
+        }
+
+        [Fact]
+        public void ShaGivesUpperCaseHexDigests()
+        {
+            Assert.Equal("BA7816BF8F01CFEA414140DE5DAE2223B00361A396177A9CB410FF61F20015AD", SHA.GenerateSHA256String("abc"));
+            Assert.Equal("DDAF35A193617ABACC417349AE20413112E6FA4E89A97EA20A9EEEE64B55D39A"
+                + "2192992A274FC1A836BA3C23A3FEEBBD454D4423643CE80E2A9AC94FA54CA49F", SHA.GenerateSHA512String("abc"));
+        }
+    }
+}
