@@ -46,6 +46,21 @@ namespace CommonViewModels.Tests
         }
 
         [Fact]
+        public void StringSplitterWrapsAtSpacesWithinSeventy()
+        {
+            string nl = Environment.NewLine;
+            Assert.Equal("Dates and sheep for the market" + nl, GenericUtility.stringSplitter("Dates and sheep for the market"));
+
+            string text = "The caravan left the oasis at dawn with dates, sheep and water for a long road "
+                + "to the market where traders wait for new goods";
+            Assert.Equal("The caravan left the oasis at dawn with dates, sheep and water for a" + nl
+                + "long road to the market where traders wait for new goods" + nl, GenericUtility.stringSplitter(text));
+
+            Assert.Equal(new string('x', 70) + nl + new string('x', 70) + nl + new string('x', 10) + nl,
+                GenericUtility.stringSplitter(new string('x', 150)));
+        }
+
+        [Fact]
         public void ShaGivesUpperCaseHexDigests()
         {
             Assert.Equal("BA7816BF8F01CFEA414140DE5DAE2223B00361A396177A9CB410FF61F20015AD", SHA.GenerateSHA256String("abc"));

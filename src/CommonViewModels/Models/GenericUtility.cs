@@ -117,7 +117,7 @@ namespace DalsaVan.Models
                 String curChunk = inString.Substring(0, curChunkLength);
                 char[] charsToTrim = { ' ', '\n' };
                 int spaceIndex = curChunk.LastIndexOfAny(charsToTrim);
-                if (spaceIndex != -1)
+                if (spaceIndex != -1 && inString.Length > charWisthById)
                 {
                     tmpString.AppendLine(inString.Substring(0, spaceIndex));
                     inString = inString.Substring(spaceIndex + 1);
