@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using DalsaVan.Models;
 using Xunit;
 
@@ -23,6 +25,15 @@ namespace CommonViewModels.Tests
         {
             AssertId(GenericUtility.GenerateCcmsComplaintId, @"^CM\d{10}TIME$", "yyMMddhhmmss");
             AssertId(GenericUtility.GenerateCcmsEnquiryId, @"^EQ\d{10}TIME$", "yyMMddhhmmss");
+
+            // Requests made at once share one generator, so no two of them may repeat a run of its numbers.
+            var batches = new string[8][];
+            var threads = Enumerable.Range(0, 8).Select(t => new Thread(() => batches[t] = Enumerable.Range(0, 25000)
+                .Select(i => GenericUtility.GenerateCcmsComplaintId().Substring(2, 10)).ToArray())).ToList();
+            threads.ForEach(t => t.Start());
+            threads.ForEach(t => t.Join());
+            var pairs = batches.SelectMany(b => b.Zip(b.Skip(1), (x, y) => x + y)).ToList();
+            Assert.Equal(pairs.Count, pairs.Distinct().Count());
         }
 
         [Fact]

@@ -17,10 +17,13 @@ namespace DalsaVan.Models
         static string Create10DigitString()
         {
             var builder = new StringBuilder();
-            while (builder.Length < 10)
-            {
-                var ch = Rng.Next(9);
-                builder.Append(ch.ToString());
+            lock (syncLock)
+            { // synchronize
+                while (builder.Length < 10)
+                {
+                    var ch = Rng.Next(9);
+                    builder.Append(ch.ToString());
+                }
             }
             return  builder.ToString();
         }
