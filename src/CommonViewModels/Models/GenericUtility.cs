@@ -50,7 +50,7 @@ namespace DalsaVan.Models
         {
             string keyId = 2.ToString(System.Globalization.CultureInfo.InvariantCulture);
             DateTime curDate = DateTime.Now;
-            string itsrId = "SCHD" + keyId + curDate.ToString("yyMMdd") + GenerateRamdomNumV2();
+            string itsrId = "SCHD" + keyId + curDate.ToString("yyMMdd") + GenerateRandomNumV2();
             return itsrId;
         }
 
@@ -58,7 +58,7 @@ namespace DalsaVan.Models
         {
             string keyId = 2.ToString(System.Globalization.CultureInfo.InvariantCulture);
             DateTime curDate = DateTime.Now;
-            string adahiBatch = "AD" + keyId + curDate.ToString("yyMMddhhmmss") + GenerateRamdomNumV2();
+            string adahiBatch = "AD" + keyId + curDate.ToString("yyMMddhhmmss") + GenerateRandomNumV2();
             return adahiBatch;
         }
 
@@ -67,10 +67,10 @@ namespace DalsaVan.Models
             var hijriCal = new System.Globalization.HijriCalendar();
             string hijriYr = hijriCal.GetYear(DateTime.Now).ToString().Substring(2, 2);
             string batchIdPrefix = "07";
-            return hijriYr + batchIdPrefix + product + GenerateRamdomNum4Adahi().Substring(0, 7);
+            return hijriYr + batchIdPrefix + product + GenerateRandomNum4Adahi().Substring(0, 7);
         }
 
-        static string GenerateRamdomNum()
+        static string GenerateRandomNum()
         {
             string ramNumStr;
             lock (syncLock)
@@ -81,7 +81,7 @@ namespace DalsaVan.Models
             return ramNumStr;
         }
 
-        static string GenerateRamdomNum4Adahi()
+        static string GenerateRandomNum4Adahi()
         {
             string ramNumStr;
             lock (syncLock)
@@ -92,7 +92,7 @@ namespace DalsaVan.Models
             return ramNumStr;
         }
 
-        static string GenerateRamdomNumV2()
+        static string GenerateRandomNumV2()
         {
             string ramNumStr;
             lock (syncLock)
@@ -105,7 +105,7 @@ namespace DalsaVan.Models
 
         public static string GenerateSidv2(string deptId)
         {
-            return "SD" + deptId + GenerateRamdomNum();
+            return "SD" + deptId + GenerateRandomNum();
         }
 
         public static string stringSplitter(string inString)
