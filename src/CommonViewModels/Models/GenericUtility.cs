@@ -110,17 +110,17 @@ namespace DalsaVan.Models
 
         public static string stringSplitter(string inString)
         {
-            int charWisthById = 70;
+            int lineWidth = 70;
 
             StringBuilder tmpString = new StringBuilder();
 
             while (inString.Length > 0)
             {
-                int curChunkLength = inString.Length >= charWisthById ? charWisthById : inString.Length;
+                int curChunkLength = inString.Length >= lineWidth ? lineWidth : inString.Length;
                 String curChunk = inString.Substring(0, curChunkLength);
-                char[] charsToTrim = { ' ', '\n' };
-                int spaceIndex = curChunk.LastIndexOfAny(charsToTrim);
-                if (spaceIndex != -1 && inString.Length > charWisthById)
+                char[] breakChars = { ' ', '\n' };
+                int spaceIndex = curChunk.LastIndexOfAny(breakChars);
+                if (spaceIndex != -1 && inString.Length > lineWidth)
                 {
                     tmpString.AppendLine(inString.Substring(0, spaceIndex));
                     inString = inString.Substring(spaceIndex + 1);
