@@ -48,7 +48,7 @@ namespace DalsaVan.Models
 
         public string GenerateItsrId()
         {
-            string keyId = 2.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string keyId = "2";
             DateTime curDate = DateTime.Now;
             string itsrId = "SCHD" + keyId + curDate.ToString("yyMMdd") + GenerateRandomNumV2();
             return itsrId;
@@ -56,7 +56,7 @@ namespace DalsaVan.Models
 
         public static string GenerateAdahiBatch()
         {
-            string keyId = 2.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string keyId = "2";
             DateTime curDate = DateTime.Now;
             string adahiBatch = "AD" + keyId + curDate.ToString("yyMMddhhmmss") + GenerateRandomNumV2();
             return adahiBatch;
